@@ -1,0 +1,72 @@
+// The scenes in build order, each built the way Unity would load it from its scene file: objects
+// named as the scripts find them, public fields set as the inspector would set them.
+using System;
+using System.Linq;
+using UnityEngine;
+
+public static class Scenes
+{
+    public static void Register()
+    {
+        Engine.Scenes.Clear();
+        Engine.Scenes.Add(("Scene1", Title));
+        Engine.Scenes.Add(("Scene2", MainCameraOnly));
+        Engine.Scenes.Add(("Scene3", MainCameraOnly));
+        Engine.Scenes.Add(("Scene4", MainCameraOnly));
+        Engine.Scenes.Add(("Scene5", MainCameraOnly));
+    }
+
+    static void Title()
+    {
+        MainCameraOnly();
+        Obj("ADScript").AddComponent<ADScript>();
+        var sound = Obj("SoundManager");
+        sound.AddComponent<AudioSource>();
+        sound.AddComponent<SoundManager>().Clips = new[] { "MainMusic", "MainMusic1", "PlayBtn", "Button", "best choice", "PowderPour", "machine", "wow" }
+            .Select(name => new AudioClip { name = name }).ToArray();
+        Obj("LiveObject").AddComponent<LiveObject>();
+        var scene = Obj("Scene1");
+        scene.AddComponent<Scene1>();
+        Art("Rainbow", 0, 1).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+        Art("Title", 0, 2.5f).transform.localScale = new Vector3(0, 0, 0);
+        Art("CottonCandy", -7, 2.45f);
+        Button("PlayBtn", 0, -7, scene, "LoadScene").AddComponent<ButtonRotation>();
+        var particle = Obj("ClickParticle", typeof(ParticleSystem), typeof(Renderer), typeof(ParticleOnClick));
+        particle.AddComponent<ParticleRending>().SortLayerOrder = 5;
+        Button("PrivacyBtn", -4.5f, -4, null, "PrivacyPolicyClick").AddComponent<PrivacyPolicy>();
+        AdIcons("A", 4.5f);
+        AdIcons("B", -4.5f);
+    }
+
+    static void AdIcons(string set, float x)
+    {
+        var holder = Obj("AdsIcons" + set);
+        holder.transform.localPosition = new Vector3(x, 0, 0);
+        var icons = holder.AddComponent<AdsIconRemove>();
+        icons.IconNumber = set;
+        icons.AdsICon = Enumerable.Range(1, 3).Select(i => Art("AdIcon" + set + i, 0, 2 - i, holder)).ToArray();
+    }
+
+    static void MainCameraOnly() => Obj("Main Camera", typeof(Camera));
+
+    static GameObject Obj(string name, params Type[] components) => new GameObject(name, components);
+
+    static GameObject Art(string name, float x, float y, GameObject parent = null)
+    {
+        var g = Obj(name);
+        g.transform.SetParent(parent?.transform);
+        g.transform.localPosition = new Vector3(x, y, 0);
+        g.AddComponent<SpriteRenderer>().sprite = new Sprite { name = name };
+        return g;
+    }
+
+    static GameObject Button(string name, float x, float y, GameObject target, string actionUp)
+    {
+        var g = Art(name, x, y);
+        g.AddComponent<BoxCollider>();
+        var button = g.AddComponent<tk2dButton>();
+        button.targetObject = target ?? g;
+        button.ActionUp = actionUp;
+        return g;
+    }
+}
