@@ -3,6 +3,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Scenes
 {
@@ -10,8 +11,8 @@ public static class Scenes
     {
         Engine.Scenes.Clear();
         Engine.Scenes.Add(("Scene1", Title));
-        Engine.Scenes.Add(("Scene2", MainCameraOnly));
-        Engine.Scenes.Add(("Scene3", MainCameraOnly));
+        Engine.Scenes.Add(("Scene2", () => Choice("Flavour")));
+        Engine.Scenes.Add(("Scene3", () => Choice("Machine")));
         Engine.Scenes.Add(("Scene4", MainCameraOnly));
         Engine.Scenes.Add(("Scene5", MainCameraOnly));
     }
@@ -38,6 +39,34 @@ public static class Scenes
         AdIcons("B", -4.5f);
     }
 
+    // Flavour (Scene2) and machine (Scene3) choice: both run the Scene2 script.
+    static void Choice(string items)
+    {
+        Obj("Main Camera", typeof(Camera)).AddComponent<tk2dCamera>().ZoomFactor = 2;
+        var scene = Obj("Scene2");
+        var choice = scene.AddComponent<Scene2>();
+        choice.Scroller = Obj("Scroller", typeof(Image));
+        choice.Scroller.AddComponent<ScrollRect>().enabled = false;
+        choice.Scroller.AddComponent<ScrollerGenrator>().ItemSprite = Sprites(items, 4);
+        for (int i = 1; i <= 4; i++)
+        {
+            var item = Obj("Candy" + i, typeof(Image)).transform;
+            item.SetParent(choice.Scroller.transform);
+            item.localPosition = new Vector3(3 * i - 7.5f, 0, 0);
+        }
+        choice.Text = Art("Text", 0, 3.5f);
+        choice.Text.SetActive(false);
+        choice.tick = Obj("Tick", typeof(RectTransform));
+        choice.tick.AddComponent<Image>().sprite = new Sprite { name = "Tick" };
+        choice.tick.transform.SetParent(Obj("Prefabs").transform);
+        choice.tick.transform.parent.gameObject.SetActive(false);
+        choice.NextBtn = Button("NextBtn", 12.75f, -4, scene, "NextScene");
+        choice.BackBtn = Art("BackBtn", -12.75f, -4);
+        choice.BlackOut = Art("BlackOut", 0, 0);
+        choice.CottonCandy = Sprites(items, 4);
+        Art("CottonCandy", 0, 7);
+    }
+
     static void AdIcons(string set, float x)
     {
         var holder = Obj("AdsIcons" + set);
@@ -48,6 +77,8 @@ public static class Scenes
     }
 
     static void MainCameraOnly() => Obj("Main Camera", typeof(Camera));
+
+    static Sprite[] Sprites(string prefix, int count) => Enumerable.Range(1, count).Select(i => new Sprite { name = prefix + i }).ToArray();
 
     static GameObject Obj(string name, params Type[] components) => new GameObject(name, components);
 

@@ -7,10 +7,8 @@ public class ScrollerGenrator : MonoBehaviour {
 	public GameObject preFabItem;
 	// Use this for initialization
 	void Start () {
-		// Each pass overwrites the same sprite, so only the last entry of ItemSprite stays
-		// visible.
 		for (int i = 0; i < ItemSprite.Length; i++) {
-			gameObject.GetComponent<Image> ().sprite = ItemSprite [i];
+			transform.GetChild (i).GetComponent<Image> ().sprite = ItemSprite [i];
 		}
 	}
 	void ClickActivity(int num)

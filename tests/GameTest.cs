@@ -25,6 +25,13 @@ public abstract class GameTest
         foreach (var command in commands) Program.Run(command);
     }
 
+    // Loads a scene of the build order, as the scene before it would.
+    protected static void Open(int scene)
+    {
+        UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
+        Engine.Frame();
+    }
+
     protected static GameObject Find(string name) => Engine.FindAny(name);
 
     protected static void AssertAt(string name, float x, float y)
