@@ -13,7 +13,7 @@ public static class Scenes
         Engine.Scenes.Add(("Scene1", Title));
         Engine.Scenes.Add(("Scene2", () => Choice("Flavour")));
         Engine.Scenes.Add(("Scene3", () => Choice("Machine")));
-        Engine.Scenes.Add(("Scene4", MainCameraOnly));
+        Engine.Scenes.Add(("Scene4", Making));
         Engine.Scenes.Add(("Scene5", MainCameraOnly));
     }
 
@@ -67,6 +67,31 @@ public static class Scenes
         Art("CottonCandy", 0, 7);
     }
 
+    static void Making()
+    {
+        MainCameraOnly();
+        var scene = Obj("Scene4");
+        var making = scene.AddComponent<Scene4>();
+        making.CottonCandyMechine = Sprites("Machine", 4);
+        making.ColorBotle = Sprites("ColorBotle", 4);
+        making.CottonSprite = Sprites("Cotton", 4);
+        making.ParticleColor = new[] { new Color(1, 0.6f, 0.8f, 1), new Color(0.6f, 0.8f, 1, 1), new Color(1, 1, 0.6f, 1), new Color(0.7f, 1, 0.7f, 1) };
+        Art("CottonCandyMachine", 0, 0);
+        Art("CottonMachine", 0, 0).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+        Find("CottonMachine").AddComponent<Animator>();
+        Art("MachineBtn", 0.5f, -2.5f).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.5f);
+        Dragged(Art("ColorBotle", -4, 1));
+        Obj("ColorParticle", typeof(ParticleSystem)).transform.localPosition = new Vector3(0, 0.5f, 0);
+        Art("Suger", 0, 0.5f).transform.localScale = new Vector3(0, 0, 0);
+        var stick = Dragged(Art("Stick", 11, 1.5f));
+        stick.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+        Art("Cotton1", 0, 0.5f, stick).transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+        Art("Hand", 11, 0);
+        making.BlackScreen = Art("BlackScreen", 0, 0);
+        making.NextBtn = Button("NextBtn", 12.75f, -4, scene, "LoadScene");
+        making.BackBtn = Art("BackBtn", -12.75f, -4);
+    }
+
     static void AdIcons(string set, float x)
     {
         var holder = Obj("AdsIcons" + set);
@@ -79,6 +104,15 @@ public static class Scenes
     static void MainCameraOnly() => Obj("Main Camera", typeof(Camera));
 
     static Sprite[] Sprites(string prefix, int count) => Enumerable.Range(1, count).Select(i => new Sprite { name = prefix + i }).ToArray();
+
+    static GameObject Find(string name) => Engine.FindAny(name);
+
+    static GameObject Dragged(GameObject g)
+    {
+        g.AddComponent<BoxCollider>();
+        g.AddComponent<Drag>();
+        return g;
+    }
 
     static GameObject Obj(string name, params Type[] components) => new GameObject(name, components);
 
