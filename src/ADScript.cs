@@ -17,13 +17,13 @@ public class ADScript : MonoBehaviour {
 	private static ADScript instance=null;
 
 	/// <summary>
-	/// Creating a MonoBehaviour with new gives an object with no GameObject; the usable instance is
-	/// whatever sets this field, and none does in this class.
+	/// The scene's ADScript once it has started; before that, new gives one with no GameObject.
 	/// </summary>
 	public static ADScript Instance{ get { if (instance == null) { instance = new ADScript(); } return instance; } }
 	Admob ad;
 	ADScript() {}
 	void Start () {
+		instance = this;
 		DontDestroyOnLoad (gameObject);
 		Admob.Instance().bannerEventHandler += onBannerEvent ;  
 		Admob.Instance().interstitialEventHandler += onInterstitialEvent ;  

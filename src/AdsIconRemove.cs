@@ -17,8 +17,8 @@ public class AdsIconRemove : MonoBehaviour {
 	public void ShowAds(int num){
 		Debug.Log ("Ads Icon Click the number is "+IconNumber+num);
 		GameManager.Instance.AdClickValue = num;
-		// Each click adds another handler without removing it, so later ad events reach this
-		// object once per earlier click.
+		// The handler is removed again when the ad closes, so it answers only the ad this click
+		// showed.
 		admob.Admob.Instance().interstitialEventHandler += onInterstitialEvent ;  
 		admob.Admob.Instance().showInterstitial();
 	}
@@ -36,6 +36,7 @@ public class AdsIconRemove : MonoBehaviour {
 		}
 		else if (eventName == AdmobEvent.onAdClosed)
 		{
+			admob.Admob.Instance().interstitialEventHandler -= onInterstitialEvent ;
 			Debug.Log ("Ads Icon Click close  "+IconNumber+GameManager.Instance.AdClickValue);
 			ObjectOffCall ();
 
