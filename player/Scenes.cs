@@ -14,12 +14,13 @@ public static class Scenes
         Engine.Scenes.Add(("Scene2", () => Choice("Flavour")));
         Engine.Scenes.Add(("Scene3", () => Choice("Machine")));
         Engine.Scenes.Add(("Scene4", Making));
-        Engine.Scenes.Add(("Scene5", MainCameraOnly));
+        Engine.Scenes.Add(("Scene5", Decorating));
+        Application.bundleIdentifier = "com.example.candygame";
     }
 
     static void Title()
     {
-        MainCameraOnly();
+        MainCamera();
         Obj("ADScript").AddComponent<ADScript>();
         var sound = Obj("SoundManager");
         sound.AddComponent<AudioSource>();
@@ -56,10 +57,8 @@ public static class Scenes
         }
         choice.Text = Art("Text", 0, 3.5f);
         choice.Text.SetActive(false);
-        choice.tick = Obj("Tick", typeof(RectTransform));
+        choice.tick = Prefab(Obj("Tick", typeof(RectTransform)));
         choice.tick.AddComponent<Image>().sprite = new Sprite { name = "Tick" };
-        choice.tick.transform.SetParent(Obj("Prefabs").transform);
-        choice.tick.transform.parent.gameObject.SetActive(false);
         choice.NextBtn = Button("NextBtn", 12.75f, -4, scene, "NextScene");
         choice.BackBtn = Art("BackBtn", -12.75f, -4);
         choice.BlackOut = Art("BlackOut", 0, 0);
@@ -69,7 +68,7 @@ public static class Scenes
 
     static void Making()
     {
-        MainCameraOnly();
+        MainCamera();
         var scene = Obj("Scene4");
         var making = scene.AddComponent<Scene4>();
         making.CottonCandyMechine = Sprites("Machine", 4);
@@ -92,6 +91,63 @@ public static class Scenes
         making.BackBtn = Art("BackBtn", -12.75f, -4);
     }
 
+    // Decorating and eating.
+    static void Decorating()
+    {
+        MainCamera();
+        var scene = Obj("Scene5");
+        var decorating = scene.AddComponent<Scene5>();
+        decorating.Candies = Sprites("Candy", 3);
+        decorating.Fruits = Sprites("Fruit", 3);
+        decorating.Sticks = Sprites("Stick", 3);
+        decorating.Jellies = Sprites("Jelly", 3);
+        decorating.Pestries = Sprites("Pastry", 3);
+        decorating.CupCake = Sprites("Cupcake", 3);
+        decorating.Emoji = Sprites("Emoji", 3);
+        decorating.Toys = Sprites("Toy", 3);
+        decorating.MainBar1 = Obj("MainBar1");
+        decorating.MainBar2 = Obj("MainBar2");
+        decorating.ChildsBar = new[] { decorating.StickChild = Panel("StickChild"), decorating.JellyChildChild = Panel("JellyChildChild"),
+            decorating.FruitsChild = Panel("FruitsChild"), Panel("CandiesChild") };
+        decorating.ChildsBar2 = new[] { decorating.CupCake1 = Panel("CupCake1"), decorating.Pestries1 = Panel("Pestries1"),
+            decorating.Emoji1 = Panel("Emoji1"), decorating.Toys1 = Panel("Toys1") };
+        decorating.topnigSet = Obj("topnigSet");
+        decorating.prefab = Prefab(Dragged(Art("Topping", 0, 0)));
+        decorating.NextBtn = Button("NextBtn", 12.75f, -4, scene, "NextBtnChangePanel");
+        Art("Stick", 0, -1);
+        Art("Plate", -12, -2.9f);
+        Art("Cupcake", 1.5f, -2.5f).transform.localScale = new Vector3(0, 0, 0);
+        Art("Emoji", 0, 1).transform.localScale = new Vector3(0, 0, 0);
+        Art("Toys", -1.5f, 1).transform.localScale = new Vector3(0, 0, 0);
+        Art("EatText", 0, 3).transform.localScale = new Vector3(0, 0, 0);
+        Button("EatBtn", -12.5f, -2, scene, "EatButton");
+        Art("SnapBtn", -12.5f, -3);
+        Art("EatGround", 0, -0.7f).AddComponent<BoxCollider>();
+        Button("Home", -2, 7, scene, "HomeBtn");
+        Button("Replay", 0, 7, scene, "ReplayBtn");
+        Button("Rate", 2, 7, scene, "RateBtn");
+        Obj("FinalScene", typeof(FinalScene));
+        Obj("FinalSound", typeof(AudioSource)).GetComponent<AudioSource>().clip = new AudioClip { name = "FinalSound" };
+        Art("DepthMask", 0, -10);
+    }
+
+    // A bar of three items, each with an Image that the scene fills.
+    static GameObject Panel(string name)
+    {
+        var panel = Obj(name);
+        for (int i = 1; i <= 3; i++) Obj(name + "Item" + i, typeof(Image)).transform.SetParent(panel.transform);
+        return panel;
+    }
+
+    // Kept under an inactive holder, so that only its copies are found and updated.
+    static GameObject Prefab(GameObject g)
+    {
+        var holder = Obj("Prefabs");
+        holder.SetActive(false);
+        g.transform.SetParent(holder.transform);
+        return g;
+    }
+
     static void AdIcons(string set, float x)
     {
         var holder = Obj("AdsIcons" + set);
@@ -101,7 +157,7 @@ public static class Scenes
         icons.AdsICon = Enumerable.Range(1, 3).Select(i => Art("AdIcon" + set + i, 0, 2 - i, holder)).ToArray();
     }
 
-    static void MainCameraOnly() => Obj("Main Camera", typeof(Camera));
+    static void MainCamera() => Obj("Main Camera", typeof(Camera));
 
     static Sprite[] Sprites(string prefix, int count) => Enumerable.Range(1, count).Select(i => new Sprite { name = prefix + i }).ToArray();
 
