@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class iTween
 {
-    public enum LoopType { none, pingPong }
+    public enum LoopType { pingPong }
     public enum EaseType { linear }
 
     public static Hashtable Hash(params object[] args)
