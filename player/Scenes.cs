@@ -76,8 +76,9 @@ public static class Scenes
         making.CottonSprite = Sprites("Cotton", 4);
         making.ParticleColor = new[] { new Color(1, 0.6f, 0.8f, 1), new Color(0.6f, 0.8f, 1, 1), new Color(1, 1, 0.6f, 1), new Color(0.7f, 1, 0.7f, 1) };
         Art("CottonCandyMachine", 0, 0);
-        Art("CottonMachine", 0, 0).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
-        Find("CottonMachine").AddComponent<Animator>();
+        var machine = Art("CottonMachine", 0, 0);
+        machine.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+        machine.AddComponent<Animator>();
         Art("MachineBtn", 0.5f, -2.5f).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.5f);
         Dragged(Art("ColorBotle", -4, 1));
         Obj("ColorParticle", typeof(ParticleSystem)).transform.localPosition = new Vector3(0, 0.5f, 0);
@@ -160,8 +161,6 @@ public static class Scenes
     static void MainCamera() => Obj("Main Camera", typeof(Camera));
 
     static Sprite[] Sprites(string prefix, int count) => Enumerable.Range(1, count).Select(i => new Sprite { name = prefix + i }).ToArray();
-
-    static GameObject Find(string name) => Engine.FindAny(name);
 
     static GameObject Dragged(GameObject g)
     {
