@@ -58,7 +58,6 @@ public class ADScript : MonoBehaviour {
 	}
 
 	public void ShowIntestitial(){
-		Admob.Instance().showInterstitial();
 		if (ad.isInterstitialReady())
 		{
 			ad.showInterstitial();

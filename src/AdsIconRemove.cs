@@ -17,8 +17,9 @@ public class AdsIconRemove : MonoBehaviour {
 	public void ShowAds(int num){
 		Debug.Log ("Ads Icon Click the number is "+IconNumber+num);
 		GameManager.Instance.AdClickValue = num;
-		// The handler is removed again when the ad closes, so it answers only the ad this click
-		// showed.
+		// Removed first, so repeated clicks leave one handler; it goes again when the ad closes or
+		// this object is destroyed, so it answers only the ad this click showed.
+		admob.Admob.Instance().interstitialEventHandler -= onInterstitialEvent ;
 		admob.Admob.Instance().interstitialEventHandler += onInterstitialEvent ;  
 		admob.Admob.Instance().showInterstitial();
 	}
@@ -43,6 +44,10 @@ public class AdsIconRemove : MonoBehaviour {
 
 		}
 
+	}
+
+	void OnDestroy(){
+		admob.Admob.Instance().interstitialEventHandler -= onInterstitialEvent ;
 	}
 
 	IEnumerator ObjectOff(){

@@ -13,7 +13,7 @@ public class LiveObject : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             // Other scenes return to scene 0, and scene 0 quits.
             if (SceneManager.GetActiveScene().buildIndex > 0)

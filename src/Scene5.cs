@@ -33,23 +33,23 @@ public class Scene5 : MonoBehaviour {
 
 
 	void Start () {
-		for(int i=1;i<Fruits.Length;i++){
+		for(int i=0;i<Fruits.Length;i++){
 			if (Fruits [i] != null) {
-				FruitsChild.transform.GetChild (i).GetComponent<Image> ().sprite = Fruits [i-1];
+				FruitsChild.transform.GetChild (i).GetComponent<Image> ().sprite = Fruits [i];
 			} else {
 				Debug.Log ("array is empty");
 			}
 		}
-		for(int i=1;i<Jellies.Length;i++){
+		for(int i=0;i<Jellies.Length;i++){
 			if (Jellies [i] != null) {
-				JellyChildChild.transform.GetChild (i).GetComponent<Image> ().sprite = Jellies [i-1];
+				JellyChildChild.transform.GetChild (i).GetComponent<Image> ().sprite = Jellies [i];
 			} else {
 				Debug.Log ("array is empty");
 			}
 		}
-		for(int i=1;i<Sticks.Length;i++){
+		for(int i=0;i<Sticks.Length;i++){
 			if (Sticks [i] != null) {
-				StickChild.transform.GetChild (i).GetComponent<Image> ().sprite = Sticks [i-1];
+				StickChild.transform.GetChild (i).GetComponent<Image> ().sprite = Sticks [i];
 			} else {
 				Debug.Log ("array is empty");
 			}

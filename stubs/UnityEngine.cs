@@ -114,6 +114,7 @@ namespace UnityEngine
 
         internal override void Kill()
         {
+            foreach (var b in components.OfType<MonoBehaviour>().Where(b => b.awoken).ToArray()) Engine.Call(b, "OnDestroy");
             destroyed = true;
             Engine.objects.Remove(this);
             foreach (var component in components) component.destroyed = true;
@@ -227,9 +228,10 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition;
         internal static bool pressedThisFrame;
-        internal static KeyCode key;
+        internal static KeyCode key, keyDown;
         public static bool GetMouseButtonDown(int button) => button == 0 && pressedThisFrame;
         public static bool GetKey(KeyCode code) => key == code;
+        public static bool GetKeyDown(KeyCode code) => keyDown == code;
     }
 
     public static class Cursor { public static bool visible = true; }
@@ -317,7 +319,12 @@ namespace UnityEngine
         }
 
         public static void Release() => releasing = true;
-        public static void Key(KeyCode code) => Input.key = code;
+        // A key pressed this frame, or, when held, one kept down since the frame before.
+        public static void Key(KeyCode code, bool held = false)
+        {
+            Input.key = code;
+            Input.keyDown = held ? KeyCode.None : code;
+        }
         internal static void Later(Action action) => nextFrame.Add(action);
 
         public static void Run(float seconds)
@@ -351,7 +358,7 @@ namespace UnityEngine
             foreach (var routine in routines.ToArray()) if (routine.frame < frame && Time.time >= routine.at) Step(routine);
             frame++;
             Input.pressedThisFrame = releasing = false;
-            Input.key = KeyCode.None;
+            Input.key = Input.keyDown = KeyCode.None;
             if (pendingLoad >= 0) Load(pendingLoad);
         }
 

@@ -40,5 +40,11 @@ public class AdTests : GameTest
         Open(0);
         Play("wait 0.1");
         Assert.False(Find("AdIconA2").activeSelf);
+        // A second tap before the ad has closed leaves one handler, so the close is answered once.
+        Find("AdsIconsA").SendMessage("ShowAds", 3);
+        Find("AdsIconsA").SendMessage("ShowAds", 3);
+        Play("wait 0.1");
+        Assert.Equal(1, Count("Ads Icon Click close  A3"));
+        Assert.False(Find("AdIconA3").activeSelf);
     }
 }

@@ -13,6 +13,8 @@ public class DecoratingTests : GameTest
     {
         Open(4);
         Play("wait 0.1", "send Scene5 MainBtns 2");
+        foreach (var (panel, item) in new[] { ("FruitsChild", "Fruit"), ("JellyChildChild", "Jelly"), ("StickChild", "Stick") })
+            Assert.Equal(new[] { item + "1", item + "2", item + "3" }, Enumerable.Range(1, 3).Select(i => Find(panel + "Item" + i).GetComponent<Image>().sprite?.name));
         Assert.Equal("Cupcake2", Find("CupCake1Item2").GetComponent<Image>().sprite.name);
         Assert.True(Find("MainBar1").activeSelf && !Find("MainBar2").activeSelf);
         Assert.Equal(new[] { "JellyChildChild" }, new[] { "StickChild", "JellyChildChild", "FruitsChild", "CandiesChild" }.Where(n => Find(n).activeSelf));

@@ -24,6 +24,11 @@ public class TitleExtrasTests : GameTest
     {
         Open(2);
         Play("key Escape");
+        for (int i = 0; i < 3; i++)
+        {
+            Engine.Key(KeyCode.Escape, held: true);
+            Engine.Frame();
+        }
         Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
         Assert.False(Engine.quit);
         Play("key Escape");
