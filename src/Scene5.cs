@@ -166,7 +166,7 @@ public class Scene5 : MonoBehaviour {
 	}
 	public void MiniMethod2(int num){
 		Vector2 rayPos=Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		GameObject candyprefab = Instantiate (prefab,rayPos,Quaternion.identity) as GameObject; 
+		GameObject candyprefab = Instantiate (prefab,rayPos,Quaternion.identity); 
 		candyprefab.transform.DOLocalJump (new Vector3 (UnityEngine.Random.Range (0, 3), UnityEngine.Random.Range (-1, 3), 0), 2, 1, 1);
 		candyprefab.GetComponent<SpriteRenderer>().sprite=Jellies[num-1];
 		candyprefab.transform.SetParent (topnigSet.transform);
@@ -174,7 +174,7 @@ public class Scene5 : MonoBehaviour {
 	}
 	public void MiniMethod3(int num){
 		Vector2 rayPos=Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		GameObject candyprefab = Instantiate (prefab,rayPos,Quaternion.identity) as GameObject; 
+		GameObject candyprefab = Instantiate (prefab,rayPos,Quaternion.identity); 
 		candyprefab.transform.DOLocalJump (new Vector3 (UnityEngine.Random.Range (0, 3), UnityEngine.Random.Range (-1, 3), 0), 2, 1, 1);
 		candyprefab.GetComponent<SpriteRenderer>().sprite=Fruits[num-1];
 		candyprefab.transform.SetParent (topnigSet.transform);
@@ -182,7 +182,7 @@ public class Scene5 : MonoBehaviour {
 	}
 	public void MiniMethod4(int num){
 		Vector2 rayPos=Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		GameObject candyprefab = Instantiate (prefab,rayPos,Quaternion.identity) as GameObject; 
+		GameObject candyprefab = Instantiate (prefab,rayPos,Quaternion.identity); 
 		candyprefab.transform.DOLocalJump (new Vector3 (UnityEngine.Random.Range (0, 3), UnityEngine.Random.Range (-1, 3), 0), 2, 1, 1);
 		candyprefab.GetComponent<SpriteRenderer>().sprite=Candies[num-1];
 		candyprefab.transform.SetParent (topnigSet.transform);
@@ -197,7 +197,7 @@ public class Scene5 : MonoBehaviour {
 	public void Mini2Method2(int num){
 		Vector2 rayPos=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		GameObject.Find ("Plate").transform.DOLocalMoveX (-1.73f, .5f);
-		GameObject candyprefab = Instantiate (prefab,rayPos,Quaternion.identity) as GameObject; 
+		GameObject candyprefab = Instantiate (prefab,rayPos,Quaternion.identity); 
 		candyprefab.transform.DOLocalJump (new Vector3 (UnityEngine.Random.Range (-2.2f, -1.5f), UnityEngine.Random.Range (-3.1f, -2.7f), 0), 2, 1, 1);
 		candyprefab.GetComponent<SpriteRenderer>().sprite=Pestries[num-1];
 		candyprefab.transform.SetParent (topnigSet.transform);
