@@ -27,12 +27,12 @@ public class Drag : MonoBehaviour
         if (ActionDownEvent != null)
             ActionDownEvent();
 
-        if (this.transform.name == "ColorBotle")
+        if (gameObject.name == "ColorBotle")
         {
             HintHandle.StopHint();
         }
 
-        if (this.transform.name == "Stick")
+        if (gameObject.name == "Stick")
         {
             HintHandle.StopHint();
             // Tilts the stick while held; OnMouseUp puts it back.
@@ -49,7 +49,7 @@ public class Drag : MonoBehaviour
         if (ActionMoveEvent != null)
             ActionMoveEvent();
 
-        if (transform.gameObject.name == "ColorBotle")
+        if (gameObject.name == "ColorBotle")
         {
             // The target zone is the open box from -1.5 to 1.5 on x and y, in world units.
             if (gameObject.transform.position.x > -1.5f)
@@ -70,7 +70,7 @@ public class Drag : MonoBehaviour
             }
         }
 
-        if (transform.gameObject.name == "Stick")
+        if (gameObject.name == "Stick")
         {
             if (gameObject.transform.position.x > -1.5f)
             {
@@ -112,7 +112,7 @@ public class Drag : MonoBehaviour
         if (ActionUpEvent != null)
             ActionUpEvent();
 
-        if (this.gameObject.transform.name == "Stick")
+        if (gameObject.name == "Stick")
         {
             // Returns the stick to its rest pose after every release.
             gameObject.transform.localPosition = new Vector3(2.5f, 1.5f, 0);

@@ -7,7 +7,7 @@ public class ParticleRending : MonoBehaviour
     void Start()
     {
         // Applied once at Start; later changes to SortLayerOrder are not picked up.
-        transform.gameObject.transform.GetComponent<Renderer>().sortingOrder = SortLayerOrder;
+        GetComponent<Renderer>().sortingOrder = SortLayerOrder;
     }
 
     // Update is called once per frame
