@@ -7,8 +7,7 @@ public class ButtonRotation : MonoBehaviour {
 	void Start () {
 		// Starts tilted by the opposite angle, e.g. +20 for -20, so the ping-pong swings across
 		// the full span between the two.
-		float rotationBase = rotationValue * -1;
-		gameObject.transform.Rotate (new Vector3 (0, 0, rotationBase));
+		gameObject.transform.Rotate (new Vector3 (0, 0, -rotationValue));
 		iTween.RotateTo (gameObject, iTween.Hash ("z",rotationValue, "time",time, "looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 	}
 
